@@ -1,0 +1,30 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.Networking;
+
+class MyBehaviour : MonoBehaviour
+{
+
+    public static string name;
+
+    void Start()
+    {
+        StartCoroutine(GetText());
+    }
+
+    IEnumerator GetText()
+    {
+        UnityWebRequest www = UnityWebRequest.Get("http://devor-config.example/Devor.txt");
+        yield return www.Send();
+
+        if (www.isNetworkError)
+        {
+            Debug.Log(www.error);
+        }
+        else
+        {
+            name = www.downloadHandler.text;
+            print(" " + name);
+        }
+    }
+}
