@@ -78,7 +78,7 @@ public class GameTests
     [Fact]
     public void SwitchesReadTheirFilesAndKeepThemOnANetworkError()
     {
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < 2; i++) // the second time every request fails, and the names stay
         {
             Played("Splash", 0.1f);
             Assert.Equal(File.ReadAllText(Served("Devor.txt")), MyBehaviour.name);
