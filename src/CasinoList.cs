@@ -19,12 +19,12 @@ public class CasinoList : MonoBehaviour
     {
         bottomText.text = casinoGame.label;
         casinoName.text = casinoGame.offer;
-        if (casinoGame.rating == string.Empty)
+        if (string.IsNullOrEmpty(casinoGame.rating))
         {
             casinoGame.rating = "4.9";
         }
         ratings.text = casinoGame.rating;
-        slider.fillAmount = float.Parse(casinoGame.rating) / 5f;
+        slider.fillAmount = float.Parse(casinoGame.rating, System.Globalization.CultureInfo.InvariantCulture) / 5f;
         StartCoroutine(LoadImage());
 
     }
@@ -33,7 +33,9 @@ public class CasinoList : MonoBehaviour
         WWW www = new WWW(casinoGame.favicon);
         yield return www;
         
-        iconImage.texture = www.texture;
+        if (string.IsNullOrEmpty(www.error))
+            iconImage.texture = www.texture;
+        www.Dispose();
     }
 
 

@@ -142,6 +142,7 @@ public class GameTests
     [Fact]
     public void CasinoEntriesShowTheirOfferRatingAndIconAndOpenTheirLink()
     {
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // a comma for decimals
         var screen = Played("SlotGame", 0.1f);
         Assert.Contains("casino 1: Casino One | 100 free spins | 4.5 | fill 0.90 | icon 16x16", screen);
         Assert.Contains("casino 2: Casino Two | 200% bonus | 4.9 | fill 0.98 | icon 16x16", screen);

@@ -212,12 +212,16 @@ public class CanvasGroup : Component
     public float alpha;
 }
 
-public class WWW
+public class WWW : IDisposable
 {
     static HttpClient http = new HttpClient();
     byte[] bytes;
 
-    public WWW(string url) => bytes = Get(url, out _);
+    public string error;
+
+    public WWW(string url) => bytes = Get(url, out error);
+
+    public void Dispose() { }
 
     public string text => Encoding.UTF8.GetString(bytes);
 
