@@ -17,7 +17,6 @@ public class LoadingPanelView : MonoBehaviour
     {
         WWW www = null;
 
-        url = string.Empty;
         url = "http://www.devor-config.example/slot.php";
 
         try
