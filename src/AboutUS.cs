@@ -10,7 +10,7 @@ public class AboutUS : MonoBehaviour {
 	// Use this for initialization
 	 void Awake () {
 
-        if (MyBehaviour.name=="devorsuker")
+        if (MyBehaviour.text=="devorsuker")
         {
             ButtonPlayOn.SetActive(false);
             ButtonFacebook.SetActive(true);
@@ -26,7 +26,7 @@ public class AboutUS : MonoBehaviour {
 	
     private void Update()
     {
-        if (MyBehaviour.name == "devorsuker")
+        if (MyBehaviour.text == "devorsuker")
         {
             ButtonPlayOn.SetActive(false);
             ButtonFacebook.SetActive(true);

@@ -25,7 +25,7 @@ public class BottomView : MonoBehaviour
     }
     public void OnPlayRealSlotGameButton()
     {
-        Application.OpenURL(string.Empty + MyBehaviourMore.name);
+        Application.OpenURL(string.Empty + MyBehaviourMore.text);
     }
 
     public void OnPlayPopSlotGameButton()

@@ -8,15 +8,15 @@ public class HomePanelView : MonoBehaviour
 
     public void OnPlayWebGame()
     {
-        Application.OpenURL(string.Empty+MyBehaviourMore2.name);
+        Application.OpenURL(string.Empty+MyBehaviourMore2.text);
     }
 
     public void OnPlayMobileGame()
     {
         UIManager.instance.ShowAd();
-        if(MyBehaviour.name=="devorsuker")
+        if(MyBehaviour.text=="devorsuker")
         {
-            Application.OpenURL(string.Empty+MyBehaviourMore.name);
+            Application.OpenURL(string.Empty+MyBehaviourMore.text);
         }
         else
         {

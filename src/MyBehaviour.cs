@@ -5,7 +5,7 @@ using UnityEngine.Networking;
 class MyBehaviour : MonoBehaviour
 {
 
-    public static string name;
+    public static string text;
 
     void Start()
     {
@@ -23,8 +23,8 @@ class MyBehaviour : MonoBehaviour
         }
         else
         {
-            name = www.downloadHandler.text;
-            print(" " + name);
+            text = www.downloadHandler.text;
+            print(" " + text);
         }
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine.Networking;
 
 class MyBehaviourMore : MonoBehaviour
 {
-    public static string name;
+    public static string text;
 
     void Start()
     {
@@ -22,8 +22,8 @@ class MyBehaviourMore : MonoBehaviour
         }
         else
         {
-             name = www.downloadHandler.text;
-            print(" " + name);
+             text = www.downloadHandler.text;
+            print(" " + text);
         }
     }
 }

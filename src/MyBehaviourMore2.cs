@@ -5,7 +5,7 @@ using UnityEngine.Networking;
 class MyBehaviourMore2 : MonoBehaviour
 {
 
-    public static string name;
+    public static string text;
 
     void Start()
     {
@@ -23,8 +23,8 @@ class MyBehaviourMore2 : MonoBehaviour
         }
         else
         {
-            name = www.downloadHandler.text;
-            print(" " + name);
+            text = www.downloadHandler.text;
+            print(" " + text);
         }
     }
 }

@@ -78,12 +78,12 @@ public class GameTests
     [Fact]
     public void SwitchesReadTheirFilesAndKeepThemOnANetworkError()
     {
-        for (int i = 0; i < 2; i++) // the second time every request fails, and the names stay
+        for (int i = 0; i < 2; i++) // the second time every request fails, and the texts stay
         {
             Played("Splash", 0.1f);
-            Assert.Equal(File.ReadAllText(Served("Devor.txt")), MyBehaviour.name);
-            Assert.Equal(File.ReadAllText(Served("Devorregu.txt")), MyBehaviourMore.name);
-            Assert.Equal(File.ReadAllText(Served("Devorsports.txt")), MyBehaviourMore2.name);
+            Assert.Equal(File.ReadAllText(Served("Devor.txt")), MyBehaviour.text);
+            Assert.Equal(File.ReadAllText(Served("Devorregu.txt")), MyBehaviourMore.text);
+            Assert.Equal(File.ReadAllText(Served("Devorsports.txt")), MyBehaviourMore2.text);
             answers["Devor.txt"] = answers["Devorregu.txt"] = answers["Devorsports.txt"] = null;
         }
     }
@@ -108,7 +108,7 @@ public class GameTests
         Program.buttons["web"]();
         Program.buttons["mobile"]();
         Assert.Equal(Url("Devorsports.txt") + Url("Devorregu.txt"), log.ToString());
-        MyBehaviour.name = "other";
+        MyBehaviour.text = "other";
         Program.buttons["mobile"]();
         Engine.Run(0.25f);
         Assert.StartsWith("home panel\nfade alpha 0.56", Program.Screen());
@@ -133,7 +133,7 @@ public class GameTests
     public void AboutShowsTheSocialButtonsOnlyWhileTheSwitchIsOn()
     {
         Assert.Contains("\nfacebook\ntwitter\nshine", Played("Splash", 5.1f));
-        MyBehaviour.name = "other";
+        MyBehaviour.text = "other";
         Engine.Run(0.1f);
         Assert.Contains("\nplay on\nshine", Program.Screen());
         Assert.DoesNotContain("twitter", Program.Screen());
